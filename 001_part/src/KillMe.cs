@@ -4,6 +4,8 @@ using UnityEngine;
 [Serializable]
 public partial class KillMe : MonoBehaviour
 {
+	public float waitTime;
+
 	public KillMe()
 	{
 	}

@@ -67,7 +67,7 @@ public class LevelServer : BaseServer
 
 	public void GetLevelsFailedCallback( Hashtable error )
 	{
-		
+		m_delegate.GetLevelsFail( error );
 	}
 	
 	/// <summary>

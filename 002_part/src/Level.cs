@@ -1,0 +1,10 @@
+namespace HoopSmashServerObject
+{
+	public class Level
+	{
+	}
+
+	public class LevelChunk
+	{
+	}
+}

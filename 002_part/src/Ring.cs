@@ -1,0 +1,5 @@
+using Core.Utils;
+
+public class Ring : BaseBehaviour
+{
+}

@@ -1,0 +1,11 @@
+using Core.Utils;
+
+public class ScoreManager : MonoSingleton<ScoreManager>
+{
+	public int Score { get; private set; }
+
+	public void AddToScore(int amount)
+	{
+		this.Score += amount;
+	}
+}
