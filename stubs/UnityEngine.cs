@@ -166,7 +166,7 @@ namespace UnityEngine
 		{
 			if (c.m_awake) Send(c, "OnDestroy");
 			c.m_destroyed = true;
-			s_routines.RemoveAll(r => r.owner == c);
+			s_routines.RemoveAll(r => ReferenceEquals(r.owner, c));
 		}
 
 		static IEnumerable<MonoBehaviour> Live() =>

@@ -73,7 +73,7 @@ public class GameTests
 		Assert.Contains("ring clock 0.2 | tutorial 2", Play("smash", "ring", "end"));
 		Assert.Contains("tutorial none", Play("tutorialdone"));
 		Assert.True(FTUE.GetDone());
-		Load(1920);
+		Engine.Reset();
 		SaveDataManager.SetBool("FTUE_COMPLETE", true);
 		Assert.False(Program.Load(1080, 1920).Ftue.activeSelf);
 	}
@@ -100,6 +100,7 @@ public class GameTests
 		Play("wait 60");
 		Console.SetOut(m_log);
 		new LevelServer(manager).GetLevels();
-		Assert.Equal((true, 3), (m_log.ToString().Contains("server unreachable"), manager.Levels.Count));
+		Assert.Contains("server unreachable", m_log.ToString());
+		Assert.Equal(3, manager.Levels.Count);
 	}
 }
