@@ -45,19 +45,11 @@ public class LevelServer : BaseServer
 		criteriaSet[0].type = typeof( KangaObjects.LevelOrder );
 		criteriaSet[1].type = typeof( HoopSmashServerObject.LevelChunk );
 
-		System.Action<Kanga.ResponseObjectHandler> callback = null;
-		System.Action<Hashtable> failCallback = null;
-		System.Action<Kanga.ResponseObjectHandler> cacheCallBack = null;
-			
-		failCallback = GetLevelsFailedCallback;
-		callback = GetLevelsSuccessCallback;
-		cacheCallBack = CacheCallBack;
-		
 		LevelRequest.GetLevels( options, 	levelInstanceSearch, 
 											criteriaSet, 
-											failCallback, 
-											callback, 
-											cacheCallBack );
+											GetLevelsFailedCallback, 
+											GetLevelsSuccessCallback, 
+											CacheCallBack );
 	}
 
 	public void GetLevelsSuccessCallback( Kanga.ResponseObjectHandler objHandler )
