@@ -26,7 +26,7 @@ public class CameraTracker : BaseBehaviour
 		m_offset.y -= 0.7f;
 
 		Camera camera = this.GetComponent<Camera>();
-		float ratio = (float)Screen.height / (float)Screen.width;
+		float ratio = (float)Screen.height / Screen.width;
 
 		// Ratios of 1.4 or less keep the orthographic size set on the camera; e.g. 2160x1080 gives
 		// 2.0, so the tall size applies.

@@ -64,7 +64,7 @@ public class ColourController : BaseBehaviour
 		}
 	}
 
-	void HandleRestart(bool value)
+	void HandleRestart(bool playerDied)
 	{
 		this.TryChangeColour();
 	}
