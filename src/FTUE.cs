@@ -25,7 +25,7 @@ public class FTUE : BaseBehaviour
 		// completion.
 		m_done = SaveDataManager.GetBool("FTUE_COMPLETE");
 
-		base.gameObject.SetActive(!m_done);
+		this.gameObject.SetActive(!m_done);
 
 		GameEvents.FTUEComplete += this.HandleComplete;
 

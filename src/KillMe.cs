@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 [Serializable]
-public partial class KillMe : MonoBehaviour
+public class KillMe : MonoBehaviour
 {
 	public float waitTime;
 
